@@ -1,0 +1,29 @@
+using Assets.Plugins.ContactNative;
+
+namespace HutongGames.PlayMaker.Actions {
+
+	[ActionCategory("NormevelActions")]
+	public class ShowInviteFBDialog : FsmStateAction {
+
+		public FsmEvent finishEvent;
+
+		public override void Reset() {
+			finishEvent = null;
+		}
+
+		public override void OnEnter() {
+			// Opens the friend invite and fires finishEvent if it is set. The action always
+			// finishes on entry.
+			ContactNative.letInviteFriend();
+			if (finishEvent != null) {
+				Fsm.Event(finishEvent);
+			}
+			Finish();
+		}
+
+		public override void OnUpdate() {
+
+		}
+
+	}
+}
