@@ -20,15 +20,18 @@ public class ActionTests {
 		action.floatVariable.Value = seconds;
 		Host.Run(action, 1);
 		Assert.Equal(expected, action.timeString.Value);
+		Assert.True(action.Finished);
 	}
 
 	[Fact]
 	public void FloatToTimeStringPerSecondRebuildsOnlyWhenTheSecondChanges() {
 		FloatToTimeString action = host.Create<FloatToTimeString>();
+		action.everyFrame = true;
 		action.perSecond = true;
 		action.floatVariable.Value = 0.4f;
 		Host.Run(action, 1);
 		Assert.Equal("00:00", action.timeString.Value);
+		Assert.False(action.Finished);
 
 		action.timeString.Value = "kept";
 		action.floatVariable.Value = 0.9f;

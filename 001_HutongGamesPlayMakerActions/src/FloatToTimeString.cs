@@ -35,9 +35,14 @@ namespace HutongGames.PlayMaker.Actions {
 		public override void OnEnter() {
 			if (floatVariable.IsNone) {
 				Finish();
+				return;
 			}
 
 			DoConvertString();
+
+			if (!everyFrame) {
+				Finish();
+			}
 		}
 
 		public override void OnUpdate() {
