@@ -65,49 +65,49 @@ namespace Assets.Plugins.ContactNative
 
         public static void ImReady()
         {
-            UnityEngine.Debug.Log((object)"gameReady");
+            UnityEngine.Debug.Log("gameReady");
             ContactNative.gameReady();
         }
 
         public static void showRectBannerAdsFromNative()
         {
-            UnityEngine.Debug.Log((object)"showRectBannerAdsFromNative");
+            UnityEngine.Debug.Log("showRectBannerAdsFromNative");
             ContactNative.showRectBannerAds();
         }
 
         public static void hideRectBannerAdsFromNative()
         {
-            UnityEngine.Debug.Log((object)"hideRectBannerAdsFromNative");
+            UnityEngine.Debug.Log("hideRectBannerAdsFromNative");
             ContactNative.hideRectBannerAds();
         }
 
         public static void showSmallAdsFromNative()
         {
-            UnityEngine.Debug.Log((object)"showSmallAdsFromNative");
+            UnityEngine.Debug.Log("showSmallAdsFromNative");
             ContactNative.showSmallBannerAds();
         }
 
         public static void hideSmallAdsFromNative()
         {
-            UnityEngine.Debug.Log((object)"hideSmallAdsFromNative");
+            UnityEngine.Debug.Log("hideSmallAdsFromNative");
             ContactNative.hideSmallBannerAds();
         }
 
         public static void showFullPopupAds()
         {
-            UnityEngine.Debug.Log((object)"showFullPopupAds");
+            UnityEngine.Debug.Log("showFullPopupAds");
             ContactNative.showInterstitialAd();
         }
 
         public static void showRemindReviewAppFromNative()
         {
-            UnityEngine.Debug.Log((object)"showRemindReviewAppFromNative");
+            UnityEngine.Debug.Log("showRemindReviewAppFromNative");
             ContactNative.showRemindReviewApp();
         }
 
         public static void letWatchVideoAds()
         {
-            UnityEngine.Debug.Log((object)"letWatchVideoAds");
+            UnityEngine.Debug.Log("letWatchVideoAds");
             ContactNative.watchVideoAds();
         }
 
@@ -117,26 +117,25 @@ namespace Assets.Plugins.ContactNative
         /// </summary>
         public static bool getIsCachedVideo()
         {
-            UnityEngine.Debug.Log((object)"getIsCachedVideo");
-            bool flag = ContactNative.isCachedVideo();
-            return flag;
+            UnityEngine.Debug.Log("getIsCachedVideo");
+            return ContactNative.isCachedVideo();
         }
 
         public static void letInviteFriend()
         {
-            UnityEngine.Debug.Log((object)"letInviteFriend");
+            UnityEngine.Debug.Log("letInviteFriend");
             ContactNative.inviteFriend();
         }
 
         public static void letShareFBScore()
         {
-            UnityEngine.Debug.Log((object)"letShareFBScore");
+            UnityEngine.Debug.Log("letShareFBScore");
             ContactNative.shareFBScore();
         }
 
         public static void letShowLeaderboardGG()
         {
-            UnityEngine.Debug.Log((object)"letShowLeaderboardGG");
+            UnityEngine.Debug.Log("letShowLeaderboardGG");
             ContactNative.showLeaderboardGG();
         }
 
@@ -147,7 +146,7 @@ namespace Assets.Plugins.ContactNative
         public static void letSubmitGGHighscore(int score)
         {
             // The log text is the native name, not this method's name, unlike the other wrappers.
-            UnityEngine.Debug.Log((object)"submitGGHighscore");
+            UnityEngine.Debug.Log("submitGGHighscore");
             ContactNative.submitGGHighscore(score);
         }
 
@@ -160,7 +159,7 @@ namespace Assets.Plugins.ContactNative
           string label_str,
           int score)
         {
-            UnityEngine.Debug.Log((object)"doAnalyticsSendEvent");
+            UnityEngine.Debug.Log("doAnalyticsSendEvent");
             ContactNative.analyticsSendEvent(category_str, action_str, label_str, score);
         }
     }
