@@ -22,8 +22,6 @@ namespace HutongGames.PlayMaker.Actions {
 
 		private int previousTimeInt;
 
-		private object[] objectArray;
-
 		public override void Reset() {
 			floatVariable = null;
 			timeString = null;
@@ -54,7 +52,6 @@ namespace HutongGames.PlayMaker.Actions {
 		/// capped, so 6000 becomes "100:00".
 		/// </summary>
 		private void DoConvertString() {
-			objectArray = new object[2];
 			int timeInt = Mathf.FloorToInt(floatVariable.Value);
 
 			// With perSecond set, the string is rebuilt only when the whole-second value changes.
@@ -74,10 +71,8 @@ namespace HutongGames.PlayMaker.Actions {
 			if (floorSeconds < 10) {
 				floorSecondsStr = "0" + floorSeconds;
 			}
-			objectArray[0] = floorMinuteStr;
-			objectArray[1] = floorSecondsStr;
 
-			timeString.Value = string.Format("{0}:{1}", objectArray);
+			timeString.Value = string.Format("{0}:{1}", floorMinuteStr, floorSecondsStr);
 		}
 	}
 }
