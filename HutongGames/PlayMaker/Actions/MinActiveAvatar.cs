@@ -23,29 +23,29 @@ namespace HutongGames.PlayMaker.Actions {
 		}
 
 		public override void OnEnter() {
-			DoSelectRandomGameObject();
+			DoSelectMinInactiveWeight();
 			Finish();
 		}
 
 
 		/// <summary>
-		/// Returns the lowest price among avatars whose active flag is false, or defaultInt when
-		/// none is lower. avatarActives must be at least as long as weights.
+		/// Stores in intStore the lowest price among avatars whose active flag is false, or
+		/// defaultInt when none is lower. avatarActives must be at least as long as weights.
 		/// </summary>
-		private void DoSelectRandomGameObject() {
+		private void DoSelectMinInactiveWeight() {
 			if (weights.Length == 0)
 				return;
 
-			int tmp = defaultInt.Value;
+			int minWeight = defaultInt.Value;
 			for (int i = 0; i < weights.Length; ++i)
 			{
 				// Example: weights {100, 50, 200}, actives {true, false, false} and default 999
 				// give 50.
-				if (weights[i].Value < tmp && avatarActives[i].Value == false ){
-					tmp = weights[i].Value;
+				if (weights[i].Value < minWeight && avatarActives[i].Value == false ){
+					minWeight = weights[i].Value;
 				}
 			}
-			intStore.Value = tmp;
+			intStore.Value = minWeight;
 		}
 
 	}
