@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public enum ItemStatus
 {
-    // Fields
     active = 1,
     locking = 2,
     unactive = 3
